@@ -165,15 +165,22 @@ namespace ExcelSms_2007Plugin
                 myusername = key.GetValue("Username").ToString();
                 mypassword = EncryptDecrypt(key.GetValue("Password", "").ToString());
                 mysite = key.GetValue("SiteName", "").ToString();
-                ArrayList gsmIds = getSenderId(1);
-                for (int i = 0; i < gsmIds.Count; i++)
+                try
                 {
-                    updatelistviewGsm(gsmIds[i].ToString());
+                    ArrayList gsmIds = getSenderId(1);
+                    for (int i = 0; i < gsmIds.Count; i++)
+                    {
+                        updatelistviewGsm(gsmIds[i].ToString());
+                    }
+                    ArrayList cdmaIds = getSenderId(2);
+                    for (int i = 0; i < cdmaIds.Count; i++)
+                    {
+                        updatelistviewCdma(cdmaIds[i].ToString());
+                    }
                 }
-                ArrayList cdmaIds = getSenderId(2);
-                for (int i = 0; i < cdmaIds.Count; i++)
+                catch
                 {
-                    updatelistviewCdma(cdmaIds[i].ToString());
+                    // no cache yet, or an empty one: Refresh fetches the sender IDs
                 }
             }
             else {

@@ -171,4 +171,13 @@ namespace ExcelSms_2007Plugin
         
         #endregion
     }
+
+    internal sealed partial class Globals
+    {
+        private Globals()
+        {
+        }
+
+        internal static ThisAddIn ThisAddIn;
+    }
 }

@@ -22,6 +22,9 @@ using System.Web;
 
 namespace ExcelSms_2007Plugin
 { 
+    public delegate void ResultDelegate(string msg);
+    public delegate void ProgressStart(int maximumValue);
+
     public partial class ThisAddIn
     {
          Microsoft.Office.Core.CommandBar cb = null;
@@ -45,6 +48,9 @@ namespace ExcelSms_2007Plugin
 
         void ThisAddIn_Startup(object sender, System.EventArgs e)
         {
+            // the folder of the sender-ID cache files that Compose and SenderId read and write
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Excel_Application"));
+            Account_Settings.LoadProxy();
         }
 
         private void app_SheetBeforeRightClick(object Sh, xExcel.Range Target, ref bool Cancel)
