@@ -714,7 +714,6 @@ namespace ExcelSms_2007Plugin
                 {
                     isLoggedIn = apicall("http://" + mysite + "/balancecheck.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword));
                     message = "Your balance is";
-                    isLoggedIn = message + isLoggedIn;
                     if (isLoggedIn.StartsWith("Your balance is"))
                         isvaliduser = 1;
                 }

@@ -327,6 +327,8 @@ namespace ExcelSms_2007Plugin
             ResultDelegate _resultCallBack4Thread = (ResultDelegate)pam[13];
 
             string msgsend = "";
+            MsgDisplay = "0";
+            MsgSchedule = "0";
             try
             {
                 for (int i = 0; i <= arrayMobile.Count - 1; i++)

@@ -42,6 +42,13 @@ namespace ExcelSms.Tests
 
             File.WriteAllText(Path.Combine(FtpRoot, "sheet.csv"), "");
             ManualResetEvent started = new ManualResetEvent(false);
+            // What the UI thread throws fails the test, but for Mono's DataGridView that can't
+            // paint at size 0 x 0 (as Sentltems and VoiceSentItems lay out their report grids).
+            Application.ThreadException += (sender, e) =>
+            {
+                if (!e.Exception.StackTrace.Contains("DataGridView.RefreshScrollBars"))
+                    error = e.Exception;
+            };
             Thread thread = new Thread(() =>
             {
                 ui = new Control();
@@ -77,7 +84,7 @@ namespace ExcelSms.Tests
             {
                 Exception thrown = Interlocked.Exchange(ref error, null);
                 if (thrown != null)
-                    throw new Exception("the click threw", thrown);
+                    throw new Exception("the UI thread threw", thrown);
                 Assert.True(watch.Elapsed.TotalSeconds < 30, "timed out");
                 Thread.Sleep(100);
             }
@@ -104,7 +111,7 @@ namespace ExcelSms.Tests
                 }
                 catch (Exception e)
                 {
-                    error = e;
+                    error = new Exception(name, e);
                 }
             }));
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using ExcelSms_2007Plugin;
+using Microsoft.Win32;
 using Xunit;
 
 namespace ExcelSms.Tests
@@ -33,18 +34,33 @@ namespace ExcelSms.Tests
         }
 
         [Fact]
-        public void AccountSettingsAreSavedWhereTheScreensReadThem()
+        public void AccountSettingsAreSavedWhereTheScreensReadThemAndTheProxyIsUsed()
         {
-            excel.SaveAccounts("demo", "demo123", excel.Site, "127.0.0.1", "3128");
-            Assert.Equal("127.0.0.1", Account_Settings.proxyserver);
-            Assert.Equal("3128", Account_Settings.proxyport);
+            string port = excel.Site.Split(':')[1];
+            excel.SaveAccounts("demo", "demo123", "sms.example", "127.0.0.1", port);
+            Assert.Equal(new[] { "127.0.0.1", port }, new[] { Account_Settings.proxyserver, Account_Settings.proxyport });
 
             Compose compose = excel.Open<Compose>("Compose SMS");
-            Assert.Equal(new[] { "demo", "demo123", excel.Site }, excel.Ui(() => new[] { compose.myusername, compose.mypassword, compose.mysite }));
+            Assert.Equal(new[] { "demo", "demo123", "sms.example" }, excel.Ui(() => new[] { compose.myusername, compose.mypassword, compose.mysite }));
+            // sms.example is no host: the routes and the login come through the proxy
+            Excel.WaitFor(() => excel.Ui(() => compose.isvaliduser == 1));
+            Assert.Equal(2, excel.Ui(() => ((ComboBox)Excel.Find(compose, "cmb_route")).Items.Count));
             excel.Close(compose);
             SenderId senderId = excel.Open<SenderId>("Sender IDs");
-            Assert.Equal(new[] { "demo", "demo123", excel.Site }, excel.Ui(() => new[] { senderId.myusername, senderId.mypassword, senderId.mysite }));
+            Assert.Equal(new[] { "demo", "demo123", "sms.example" }, excel.Ui(() => new[] { senderId.myusername, senderId.mypassword, senderId.mysite }));
             excel.Close(senderId);
+            excel.SaveAccounts("demo", "demo123", excel.Site);
+        }
+
+        [Fact]
+        public void ScreensAskForAccountSettingsWhenNoneAreSaved()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\SendSMSPlugIn", false);
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\SendSMSPlugInVoice", false);
+            excel.Click(excel.Window, "Sender IDs");
+            Assert.Equal("Please set Correct Information in Account Settings", excel.Answer("OK"));
+            excel.Click(excel.Window, "Voice Sent Items");
+            Assert.Equal("Please fill Account Settings", excel.Answer("OK"));
             excel.SaveAccounts("demo", "demo123", excel.Site);
         }
     }

@@ -95,6 +95,8 @@ namespace Microsoft.Office
         [STAThread]
         public static void Main(string[] args)
         {
+            // Like Excel, the host keeps running when an add-in's screen throws.
+            Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception.Message);
             Application.EnableVisualStyles();
             Application.Run(new ExcelWindow(Path.GetFullPath(args[0]), args[1]));
         }
