@@ -15,6 +15,7 @@ namespace ExcelSms_2007Plugin
             this.btn_compose = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btn_senderid = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btn_sentitems = new Microsoft.Office.Tools.Ribbon.RibbonButton();
+            this.btn_voicecall = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btn_voicesentitems = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btn_accountsettings = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             // 
@@ -29,6 +30,7 @@ namespace ExcelSms_2007Plugin
             this.group1.Items.Add(this.btn_compose);
             this.group1.Items.Add(this.btn_senderid);
             this.group1.Items.Add(this.btn_sentitems);
+            this.group1.Items.Add(this.btn_voicecall);
             this.group1.Items.Add(this.btn_voicesentitems);
             this.group1.Items.Add(this.btn_accountsettings);
             this.group1.Label = "Excel Plug-In";
@@ -51,6 +53,12 @@ namespace ExcelSms_2007Plugin
             this.btn_sentitems.Label = "Sent Items";
             this.btn_sentitems.Name = "btn_sentitems";
             this.btn_sentitems.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btn_sentitems_Click);
+            // 
+            // btn_voicecall
+            // 
+            this.btn_voicecall.Label = "Voice Call";
+            this.btn_voicecall.Name = "btn_voicecall";
+            this.btn_voicecall.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btn_voicecall_Click);
             // 
             // btn_voicesentitems
             // 
@@ -78,6 +86,7 @@ namespace ExcelSms_2007Plugin
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_compose;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_senderid;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_sentitems;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_voicecall;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_voicesentitems;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btn_accountsettings;
     }

@@ -28,6 +28,11 @@ namespace ExcelSms_2007Plugin
             new Sentltems().Show();
         }
 
+        private void btn_voicecall_Click(object sender, RibbonControlEventArgs e)
+        {
+            new VoiceCompose().Show();
+        }
+
         private void btn_voicesentitems_Click(object sender, RibbonControlEventArgs e)
         {
             new VoiceSentItems().Show();

@@ -21,6 +21,8 @@ namespace ExcelSms.Tests
         private readonly Process gateway, ftp;
         private Control ui;
         private static Exception error;
+        private static int clicking;
+        private Form answered;
 
         public Excel()
         {
@@ -103,6 +105,7 @@ namespace ExcelSms.Tests
         // Clicks a button without waiting, since it may open a dialog; what it throws fails the test.
         public void Click(Control parent, string name)
         {
+            Interlocked.Increment(ref clicking);
             ui.BeginInvoke((Action)(() =>
             {
                 try
@@ -112,6 +115,10 @@ namespace ExcelSms.Tests
                 catch (Exception e)
                 {
                     error = new Exception(name, e);
+                }
+                finally
+                {
+                    Interlocked.Decrement(ref clicking);
                 }
             }));
         }
@@ -157,7 +164,8 @@ namespace ExcelSms.Tests
         public string Answer(string button)
         {
             Form box = null;
-            WaitFor(() => (box = Ui(() => OpenForm(typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)))) != null);
+            WaitFor(() => (box = Ui(() => OpenForm(typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)))) != null && box != answered);
+            answered = box;
             return Ui(() =>
             {
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
@@ -173,8 +181,10 @@ namespace ExcelSms.Tests
             Ui(() => Find(parent, name).Text = text);
         }
 
+        // Closes a screen once the clicks on it are done.
         public void Close(Form form)
         {
+            WaitFor(() => clicking == 0);
             Ui(() => form.Close());
         }
 

@@ -251,8 +251,9 @@ namespace SmsGateway
             if (account.VoiceCredits < pulses * numbers.Length)
                 return "NoCredits";
             account.VoiceCredits -= pulses * numbers.Length;
-            // the client frames its sent items in Indian time
-            account.Calls.Add(new Call { Id = ++lastCallId, Name = name, Time = DateTime.UtcNow.AddHours(5.5), Numbers = numbers, Pulses = pulses });
+            // the client frames its sent items in Indian time, to the second
+            DateTime now = DateTime.UtcNow.AddHours(5.5);
+            account.Calls.Add(new Call { Id = ++lastCallId, Name = name, Time = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)), Numbers = numbers, Pulses = pulses });
             return "true";
         }
 
