@@ -102,9 +102,11 @@ namespace ExcelSms.Tests
             ui.Invoke(a);
         }
 
-        // Clicks a button without waiting, since it may open a dialog; what it throws fails the test.
+        // Clicks a button once the clicks before are done, and without waiting, since it may open
+        // a dialog; what it throws fails the test.
         public void Click(Control parent, string name)
         {
+            WaitFor(() => clicking == 0);
             Interlocked.Increment(ref clicking);
             ui.BeginInvoke((Action)(() =>
             {
