@@ -41,6 +41,8 @@ namespace ExcelSms.Tests
             ftp.ErrorDataReceived += delegate { };
             ftp.BeginErrorReadLine();
             WaitFor(() => Listening(port) && Listening(21));
+            if (ftp.HasExited)
+                throw new InvalidOperationException("the FTP server did not start: is port 21 taken?");
 
             File.WriteAllText(Path.Combine(FtpRoot, "sheet.csv"), "");
             ManualResetEvent started = new ManualResetEvent(false);
@@ -230,9 +232,9 @@ namespace ExcelSms.Tests
 
         public void Dispose()
         {
-            Ui(() => Window.Close());
             gateway.Kill();
             ftp.Kill();
+            Ui(() => Window.Close());
         }
     }
 
