@@ -757,7 +757,7 @@ namespace ExcelSms_2007Plugin
             {
                 cmb_sender.Items.Clear();
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + "\\" + "Excel_Application\\" + "\\" + "GsmSenderid_" + myusername + ".xml";
-                FileStream fs1 = new FileStream(path, FileMode.OpenOrCreate);
+                using FileStream fs1 = new FileStream(path, FileMode.OpenOrCreate);
                 XmlTextReader reader1 = new XmlTextReader(fs1);
                 reader1.XmlResolver = null;
                 while (reader1.Read())
@@ -803,7 +803,7 @@ namespace ExcelSms_2007Plugin
             try
             {
                 string cdmaingpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + "\\" + "Excel_Application\\" + "\\" + "CDMASenderid_" + myusername + ".xml";
-                FileStream cdmafs = new FileStream(cdmaingpath, FileMode.OpenOrCreate);
+                using FileStream cdmafs = new FileStream(cdmaingpath, FileMode.OpenOrCreate);
                 XmlTextReader cdmareader = new XmlTextReader(cdmafs);
                 cdmareader.XmlResolver = null;
                 while (cdmareader.Read())

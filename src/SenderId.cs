@@ -52,7 +52,7 @@ namespace ExcelSms_2007Plugin
             if (type == 1)
             {
                 string gsmFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\\\Excel_Application\\\\GsmSenderid_" + myusername + ".xml";
-                FileStream fs = new FileStream(gsmFile, FileMode.Open);
+                using FileStream fs = new FileStream(gsmFile, FileMode.Open);
                 XmlTextReader reader = new XmlTextReader(fs);
                 reader.XmlResolver = null;
                 while (reader.Read())
@@ -89,7 +89,7 @@ namespace ExcelSms_2007Plugin
             if (type == 2)
             {
                 string cdmaFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\\\Excel_Application\\\\CDMASenderid_" + myusername + ".xml";
-                FileStream fs = new FileStream(cdmaFile, FileMode.Open);
+                using FileStream fs = new FileStream(cdmaFile, FileMode.Open);
                 XmlTextReader reader = new XmlTextReader(fs);
                 reader.XmlResolver = null;
                 while (reader.Read())

@@ -45,6 +45,10 @@ namespace ExcelSms.Tests
                 throw new InvalidOperationException("the FTP server did not start: is port 21 taken?");
 
             File.WriteAllText(Path.Combine(FtpRoot, "sheet.csv"), "");
+            // a user who has not run the add-in before: no sender-ID cache folder
+            string cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Excel_Application");
+            if (Directory.Exists(cache))
+                Directory.Delete(cache, true);
             ManualResetEvent started = new ManualResetEvent(false);
             // What the UI thread throws fails the test, but for Mono's DataGridView that can't
             // paint at size 0 x 0 (as Sentltems and VoiceSentItems lay out their report grids).

@@ -29,6 +29,7 @@ namespace ExcelSms.Tests
             excel.Close(excel.Open<Compose>("Compose SMS"));
             excel.Close(excel.Open<SenderId>("Sender IDs"));
             excel.Close(excel.Open<Sentltems>("Sent Items"));
+            excel.Close(excel.Open<VoiceCompose>("Voice Call"));
             excel.Close(excel.Open<VoiceSentItems>("Voice Sent Items"));
             excel.Close(excel.Open<Account_Settings>("Account Settings"));
         }
