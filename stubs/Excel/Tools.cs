@@ -151,12 +151,9 @@ namespace Microsoft.Office.Tools
         }
     }
 
-    public class CustomTaskPaneCollection : IDisposable
+    // What the add-in's task panes and smart tags are kept in; the stand-in shows neither.
+    public abstract class HostItemCollection : IDisposable
     {
-        public CustomTaskPaneCollection(IServiceProvider itemProvider, IServiceProvider hostContext, string primaryCookie, object container, string identifier)
-        {
-        }
-
         public void BeginInit()
         {
         }
@@ -170,21 +167,16 @@ namespace Microsoft.Office.Tools
         }
     }
 
-    public class SmartTagCollection : IDisposable
+    public class CustomTaskPaneCollection : HostItemCollection
+    {
+        public CustomTaskPaneCollection(IServiceProvider itemProvider, IServiceProvider hostContext, string primaryCookie, object container, string identifier)
+        {
+        }
+    }
+
+    public class SmartTagCollection : HostItemCollection
     {
         public SmartTagCollection(IServiceProvider itemProvider, IServiceProvider hostContext, string primaryCookie, object container, string identifier)
-        {
-        }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
-
-        public void Dispose()
         {
         }
     }
