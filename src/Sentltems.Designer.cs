@@ -44,7 +44,7 @@ namespace ExcelSms_2007Plugin
             this.dataGvSentItems.GridColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.dataGvSentItems.Location = new System.Drawing.Point(95, 340);
             this.dataGvSentItems.Name = "dataGvSentItems";
-            this.dataGvSentItems.Size = new System.Drawing.Size(0, 0);
+            this.dataGvSentItems.Size = new System.Drawing.Size(326, 0);
             this.dataGvSentItems.TabIndex = 17;
             // 
             // dataGvMessages

@@ -67,7 +67,7 @@ namespace ExcelSms_2007Plugin
             this.dGvDlr.GridColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.dGvDlr.Location = new System.Drawing.Point(41, 348);
             this.dGvDlr.Name = "dGvDlr";
-            this.dGvDlr.Size = new System.Drawing.Size(0, 0);
+            this.dGvDlr.Size = new System.Drawing.Size(500, 0);
             this.dGvDlr.TabIndex = 13;
             // 
             // lblTo

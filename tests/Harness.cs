@@ -50,13 +50,8 @@ namespace ExcelSms.Tests
             if (Directory.Exists(cache))
                 Directory.Delete(cache, true);
             ManualResetEvent started = new ManualResetEvent(false);
-            // What the UI thread throws fails the test, but for Mono's DataGridView that can't
-            // paint at size 0 x 0 (as Sentltems and VoiceSentItems lay out their report grids).
-            Application.ThreadException += (sender, e) =>
-            {
-                if (!e.Exception.StackTrace.Contains("DataGridView.RefreshScrollBars"))
-                    error = e.Exception;
-            };
+            // What the UI thread throws fails the test.
+            Application.ThreadException += (sender, e) => error = e.Exception;
             Thread thread = new Thread(() =>
             {
                 ui = new Control();
