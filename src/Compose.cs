@@ -23,6 +23,7 @@ namespace ExcelSms_2007Plugin
         public int siteid;
         public int shouldishow=0;
         public int isvaliduser = 0;
+        private Thread threadvalid;
         public int myuserid;
         public int isSchedule;
         public static string strStartValue = "";
@@ -687,8 +688,8 @@ namespace ExcelSms_2007Plugin
             HttpWebRequest wr = (HttpWebRequest)WebRequest.Create(url);
             try
             {
-                HttpWebResponse wResp = (HttpWebResponse)wr.GetResponse();
-                StreamReader sr = new StreamReader(wResp.GetResponseStream());
+                using HttpWebResponse wResp = (HttpWebResponse)wr.GetResponse();
+                using StreamReader sr = new StreamReader(wResp.GetResponseStream());
                 string apicallresult = sr.ReadToEnd();
                 sr.Close();
                 return apicallresult;
@@ -712,7 +713,7 @@ namespace ExcelSms_2007Plugin
                 string message;
                 try
                 {
-                    isLoggedIn = apicall("http://" + mysite + "/balancecheck.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword));
+                    isLoggedIn = apicall("http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
                     message = "Your balance is";
                     if (isLoggedIn.StartsWith("Your balance is"))
                         isvaliduser = 1;
@@ -729,11 +730,11 @@ namespace ExcelSms_2007Plugin
                     Application.EnableVisualStyles();
 
                     panel1.Visible = false;
-                    for (int i = 10; i < 61; i++)
+                    for (int i = 10; i < 60; i++)
                     {
                         cb_minutes.Items.Add(i);
                     }
-                    for (int i = 10; i < 25; i++)
+                    for (int i = 10; i < 24; i++)
                     {
                         cb_hours.Items.Add(i);
                     }
@@ -742,10 +743,10 @@ namespace ExcelSms_2007Plugin
                     regKeyAppRoot3 = regKeyAppRoot3.OpenSubKey("Software", true);
                     regKeyAppRoot3.CreateSubKey("SendSMSPlugIn");
                     regKeyAppRoot3 = regKeyAppRoot3.OpenSubKey("SendSMSPlugIn", true);
-                    myusername = ((regKeyAppRoot3.GetValue("Username").ToString()));
+                    myusername = ((regKeyAppRoot3.GetValue("Username", "").ToString()));
                     mypassword = EncryptDecrypt(((regKeyAppRoot3.GetValue("Password", "").ToString())));
                     mysite = ((regKeyAppRoot3.GetValue("SiteName", "").ToString()));
-                    Thread threadvalid = new Thread(IsValid);
+                    threadvalid = new Thread(IsValid);
                     threadvalid.Start(); 
             }
             catch (Exception ex)
@@ -868,7 +869,7 @@ namespace ExcelSms_2007Plugin
                 string resp = apicall("http://" + mysite + "/apis/getroute.php");
                 string[] strDelim = { "#" };
                 string[] strDelim1 = { "," };
-                string[] myroutearray = resp.Split(strDelim, StringSplitOptions.None);
+                string[] myroutearray = resp.Split(strDelim, StringSplitOptions.RemoveEmptyEntries);
                 if (myroutearray.Length > 0)
                 {
                     DataTable dt = new DataTable();
@@ -965,7 +966,7 @@ namespace ExcelSms_2007Plugin
             {
                 if (priority != "0")
                 {
-                    balance = apicall("http://" + mysite + "/balancecheck.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword) + "&priority=" + priority + "");
+                    balance = apicall("http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword) + "&priority=" + priority + "");
                     if (!(balance.ToLower().Trim() == "your balance is 0" || balance.ToLower().Trim() == "your priority balance is 0" || balance.ToLower().Trim() == "your marketing balance is 0"))
                     {
                     }
@@ -1000,6 +1001,7 @@ namespace ExcelSms_2007Plugin
 
             if (txt_message.Text != "")
             {
+                threadvalid.Join();
                 if (isvaliduser != 1)
                 {
                     MessageBox.Show("Please set Correct Information in Account Settings", "Excel Plug-In");

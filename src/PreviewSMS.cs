@@ -77,10 +77,9 @@ namespace ExcelSms_2007Plugin
                         }
                         else
                         {
-                            // A number starting with "91" is appended as it stands; any other gets
-                            // the 91 prefix, so 9876543210 becomes 919876543210.
-                            if (arrMobileNumbers[Counter].ToString().Substring(0, 2).CompareTo("91") != 0)
-                                strValidMobileNos.Append("91");
+                            // Every valid ten-digit number gets the 91 prefix, so 9876543210 becomes
+                            // 919876543210 and 9123456789 becomes 919123456789.
+                            strValidMobileNos.Append("91");
 
                             strValidMobileNos.Append(arrMobileNumbers[Counter].ToString() + ",");
                             iCountValidRecords++;

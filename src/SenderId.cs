@@ -199,7 +199,7 @@ namespace ExcelSms_2007Plugin
             {
                 try
                 {
-                    string url = "http://" + mysite + "/balancecheck.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword);
+                    string url = "http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword);
                     string result = apicall(url);
                     if (result.StartsWith("Your balance is")) return true;
                     if (result.StartsWith("Wrong username or password")) return false;
@@ -246,7 +246,7 @@ namespace ExcelSms_2007Plugin
         {
             try
             {
-                string url = "http://" + mysite + "/apis/getsenderids2.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword);
+                string url = "http://" + mysite + "/apis/getsenderids2.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword);
                 string result = apicall(url);
                 return result;
             }

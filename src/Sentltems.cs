@@ -77,10 +77,9 @@ namespace ExcelSms_2007Plugin
 
                 try
                 {
-                    String returnedMessage = apicall("http://" + mysite + "/balancecheck.php?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword));
+                    String returnedMessage = apicall("http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
 
                     string compareWith = "Your balance is";
-                    returnedMessage = compareWith + returnedMessage;
                     if (returnedMessage.StartsWith("Your balance is"))
                     {
                         return true;
@@ -148,8 +147,8 @@ namespace ExcelSms_2007Plugin
                     }
                     dataGvMessages.DataSource = myDataTable;
                     dataGvMessages.Columns[3].Visible = false;
+                    dataGvMessages.Columns[2].Width = 200;
                 }
-                dataGvMessages.Columns[2].Width = 200;
                 lblwait.Visible = false;
                 dataGvMessages.Visible = true;
             }
@@ -161,7 +160,7 @@ namespace ExcelSms_2007Plugin
             dataGvMessages.Visible = false;
             dataGvMessages.Width = 326;
             dataGvMessages.Height = 150;
-            DateTime now = Convert.ToDateTime(string.Format("{0:MM-dd-yyyy}", DateTime.UtcNow.AddHours(5.5)));
+            DateTime now = DateTime.UtcNow.AddHours(5.5).Date;
             sentTable = "sent-" + now.Month.ToString() + "-" + now.Year;
             fromDate = ConvertToUnix(now);
             toDate = ConvertToUnix(System.DateTime.UtcNow);
@@ -193,7 +192,7 @@ namespace ExcelSms_2007Plugin
             }
             catch
             {
-                return "0";
+                return "error";
             }
         }
 
@@ -201,7 +200,7 @@ namespace ExcelSms_2007Plugin
         {
             ArrayList wholeMessage = new ArrayList();
             string ret_msg;
-            ret_msg = apicall("http://" + mysite + "/apis/fetchsentexcel.php?username=" + myusername +
+            ret_msg = apicall("http://" + mysite + "/apis/fetchsentexcel.php?username=" + HttpUtility.UrlEncode(myusername) +
                 "&password=" + HttpUtility.UrlEncode(mypassword) +
                 "&fromdate=" + fromDate + "&todate=" + toDate);
             ret_msg = ret_msg.Trim();
@@ -236,13 +235,14 @@ namespace ExcelSms_2007Plugin
 
             DateTime now = DateTime.UtcNow;
             sentTable = "sent-" + now.Month.ToString() + "-" + now.Year;
-            DateTime selectedFromDate = Convert.ToDateTime(string.Format("{0:MM-dd-yyyy}", Convert.ToDateTime(dateTimeFrom.Text)));
-            DateTime selectedToDate = Convert.ToDateTime(string.Format("{0:MM-dd-yyyy}", Convert.ToDateTime(dateTimeTo.Text)));
+            DateTime selectedFromDate = dateTimeFrom.Value.Date;
+            DateTime selectedToDate = dateTimeTo.Value.Date;
             fromDate = ConvertToUnix(selectedFromDate);
             toDate = ConvertToUnix(selectedToDate);
             if (!(selectedFromDate.Month == now.Month && selectedFromDate.Year == now.Year && selectedToDate.Month == now.Month && selectedToDate.Year == now.Year))
             {
                 MessageBox.Show("Select a date in current month and year");
+                return;
             }
             ArrayList allMessages = new ArrayList();
             DataTable myDataTable = new DataTable();
@@ -300,7 +300,7 @@ namespace ExcelSms_2007Plugin
         {
             ArrayList wholeMessage = new ArrayList();
             string ret_msg;
-            ret_msg = apicall("http://" + mysite + "/apis/fetchdlrexcel.php?username=" + myusername +
+            ret_msg = apicall("http://" + mysite + "/apis/fetchdlrexcel.php?username=" + HttpUtility.UrlEncode(myusername) +
                 "&password=" + HttpUtility.UrlEncode(mypassword) +
                 "&timestamp=" + timestamp);
             ret_msg = ret_msg.Trim();

@@ -157,8 +157,7 @@ namespace ExcelSms_2007Plugin
                         }
                         else
                         {
-                            if (recv[x].ToString().Substring(0, 2).CompareTo("91") != 0)
-                                sb.Append("91");
+                            sb.Append("91");
                             sb.Append(recv[x].ToString() + ",");
                             Validcount++;
                         }
@@ -220,11 +219,8 @@ namespace ExcelSms_2007Plugin
                                 kk1++;
                             }
                             am.Add(msg);
-                            if (ss.Substring(0, 2).CompareTo("91") != 0)
-                            {
-                                ss = "91" + ss;
-                                sb.Append("91");
-                            }
+                            ss = "91" + ss;
+                            sb.Append("91");
                             sb.Append(ss + ",");
                             nVerify1.Add(ss);
                         }
@@ -337,7 +333,7 @@ namespace ExcelSms_2007Plugin
                     string message = arrayMessage[i].ToString();
                     string url = "http://" + sitename + "/pushexcel.php";
 
-                    StringBuilder strAPI = new StringBuilder("username=" + usernamehashkey + "&password=" + HttpUtility.UrlEncode(userpassword) + "&sender=" + sendername + "&cdmasender=" + sendercdma + "&to=" + to + "&message=" + HttpUtility.UrlEncode(message));
+                    StringBuilder strAPI = new StringBuilder("username=" + HttpUtility.UrlEncode(usernamehashkey) + "&password=" + HttpUtility.UrlEncode(userpassword) + "&sender=" + sendername + "&cdmasender=" + sendercdma + "&to=" + to + "&message=" + HttpUtility.UrlEncode(message));
 
                     strAPI = strAPI.Append("&priority=" + priority);
                     if (isSchedule == 0)
@@ -357,22 +353,22 @@ namespace ExcelSms_2007Plugin
 
                     string sresult = HttpPost(url, strAPI.ToString());
 
-                    if (!sresult.StartsWith("Trackid"))
+                    if (sresult == "Please add more credits to your account.")
+                    {
+                        _resultCallBack4Thread.Invoke("nobalance");
+                        return;
+                    }
+                    else if (!sresult.StartsWith("Trackid"))
                     {
                         MessageBox.Show(sresult);
                         lblSentWarning.Text = "";
-                        return;
-                    }
-                    else if (sresult == "\nPlease add more credits to your account.\n")
-                    {
-                        _resultCallBack4Thread.Invoke("nobalance");
                         return;
                     }
 
                     if (sresult != "0")
                     {
                         if ((bool)pam[17] == false)
-                            to = Validcount.ToString() + " numbers";
+                            to = pam[15].ToString() + " numbers";
 
                         switch (isSchedule)
                         {
@@ -511,6 +507,7 @@ namespace ExcelSms_2007Plugin
             catch (WebException ex)
             {
                 MessageBox.Show(ex.Message, "HttpPost: Request error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return "0";
             }
             finally
             {
@@ -631,10 +628,7 @@ namespace ExcelSms_2007Plugin
                         }
                         dr[1] = msg;
 
-                        if (s.Substring(0, 2).CompareTo("91") != 0)
-                        {
-                            s = "91" + s;
-                        }
+                        s = "91" + s;
                         dr[0] = s;
                         dtValid.Rows.Add(dr);
                     }

@@ -59,7 +59,7 @@ namespace ExcelSms_2007Plugin
 
         public long UserCredits(string username, string password, string site)
         {
-            string userid = apicall("http://" + site + "/excelapi.aspx?username=" + username + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=balance");
+            string userid = apicall("http://" + site + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=balance");
             if ((userid != "Error") && (userid != "error"))
                 return Convert.ToInt64(userid);
             else return 0;
@@ -91,8 +91,8 @@ namespace ExcelSms_2007Plugin
                     writer.Write(fileContents, 0, fileContents.Length);
                 }
 
-                ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
-                return ftpResponse.StatusDescription;
+                using (ftpResponse = (FtpWebResponse)ftpRequest.GetResponse())
+                    return ftpResponse.StatusDescription;
                 
             }
 
@@ -141,7 +141,7 @@ namespace ExcelSms_2007Plugin
                 {
                     sb = sb.Remove(sb.Length - 1, 1);
                     
-                    string result = apicall("http://" + site + "/excelapi.aspx?username="+username+"&password=" + HttpUtility.UrlEncode(password) + "&requesttype=callupload&fileid=" + guid + "&filename=" + filename + "&number=" + sb.ToString());
+                    string result = apicall("http://" + site + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=callupload&fileid=" + guid + "&filename=" + filename + "&number=" + sb.ToString());
 
 
                     if (result == "NoCredits")
@@ -204,7 +204,7 @@ namespace ExcelSms_2007Plugin
                 try
                 {
                     string uu = "http://" + sitename + "/excelapi.aspx?";
-                    string strPost = "username=" + username + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=calltext&fileid=" + HttpUtility.UrlEncode(text) + "&number=" + sb.ToString();
+                    string strPost = "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=calltext&fileid=" + HttpUtility.UrlEncode(text) + "&number=" + sb.ToString();
 
                     string result = ApiPost(uu, strPost);
                     if (result == "true")
@@ -317,7 +317,7 @@ namespace ExcelSms_2007Plugin
                 {
                     string uu = "http://" + sitename + "/excelapi.aspx?";
 
-                    string strPost = "username=" + username + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicecallbulk&voiceid=" + fileid + "&number=" + sb.ToString();
+                    string strPost = "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicecallbulk&voiceid=" + fileid + "&number=" + sb.ToString();
 
                     string result = ApiPost(uu, strPost);
                     if ((result == "true") || (result == "True"))
@@ -343,7 +343,7 @@ namespace ExcelSms_2007Plugin
 
                 try
                 {
-                    string vv = apicall("http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword));
+                    string vv = apicall("http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
                     if (Convert.ToInt32(vv) > -1)
                         return true;
                     else return false;
@@ -358,7 +358,7 @@ namespace ExcelSms_2007Plugin
         {
             ArrayList ar = new ArrayList();
 
-            string data = apicall("http://" + sitename + "/excelapi.aspx?username=" + username + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicefiles");
+            string data = apicall("http://" + sitename + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicefiles");
 
             string[] s1 = data.Split('\n');
             for (int i = 0; i < s1.Length - 1; i++)
@@ -384,15 +384,15 @@ namespace ExcelSms_2007Plugin
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             try
             {
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using StreamReader reader = new StreamReader(response.GetResponseStream());
                 string output = reader.ReadToEnd();
                 reader.Close();
                 return output;
             }
             catch
             {
-                return "0";
+                return "error";
             }
         }
     }

@@ -162,7 +162,7 @@ namespace ExcelSms_2007Plugin
             string[] st = { "***" };
             ArrayList upload = new ArrayList();
             string url;
-            url = "http://" + mysite + "/excelapi.aspx?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=getDlr&id=" + id;
+            url = "http://" + mysite + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=getDlr&id=" + id;
             string response = apicall(url);
             if (response != "error" && response != "")
             {
@@ -238,7 +238,7 @@ namespace ExcelSms_2007Plugin
             }
             catch
             {
-                return "0";
+                return "error";
             }
         }
         //Invokes the API call for sent item.
@@ -260,7 +260,7 @@ namespace ExcelSms_2007Plugin
             ArrayList upload = new ArrayList();
             string url;
 
-            url = "http://" + mysite + "/excelapi.aspx?username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=SentItems&fromdate=" + from + "&todate=" + to;
+            url = "http://" + mysite + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=SentItems&fromdate=" + from + "&todate=" + to;
             string response = apicall(url);
             if (response != "error" && response != "")
             {
@@ -281,9 +281,9 @@ namespace ExcelSms_2007Plugin
             {
                 string response;
                 string url;
-                url = "http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + myusername + "&password=" + HttpUtility.UrlEncode(mypassword);
+                url = "http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword);
                 response = apicall(url);
-                return true;
+                return Convert.ToInt32(response) > -1;
             }
             catch
             {
@@ -318,7 +318,7 @@ namespace ExcelSms_2007Plugin
                 dt.Columns.Add(col);
                 col = new DataColumn("FileName", Type.GetType("System.String"));
                 dt.Columns.Add(col);
-                col = new DataColumn("TimeStamp", Type.GetType("System.DateTime"));
+                col = new DataColumn("TimeStamp", Type.GetType("System.String"));
                 dt.Columns.Add(col);
                 col = new DataColumn("Id", Type.GetType("System.String"));
                 dt.Columns.Add(col);

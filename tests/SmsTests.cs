@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -17,7 +18,7 @@ namespace ExcelSms.Tests
         public SmsTests(Excel excel)
         {
             this.excel = excel;
-            excel.Fill("9876543210,Asha,Pune", "9812345678,Ravi,Delhi", "12345,Wrong,Number", ",Blank,Cell", "8123456780,Meena,Goa");
+            excel.Fill("9876543210,Asha,Pune", "9812345678,Ravi,Delhi", "12345,Wrong,Number", ",Blank,Cell", "8123456780,Meena,Goa", "9123456789,Kiran,Agra");
         }
 
         private Compose Compose(string message, string start, string end, bool valid = true)
@@ -87,13 +88,13 @@ namespace ExcelSms.Tests
             excel.SaveAccounts("demo", "demo123", excel.Site);
             long before = Balance("demo", "demo123");
             string text = "Hello " + Guid.NewGuid();
-            Compose compose = Compose(text, "1", "5");
+            Compose compose = Compose(text, "1", "6");
             excel.Click(compose, "btn_send");
-            Assert.Equal("Sample Message : " + text + "\n\nNo.Of Valid Numbers : 3\nNo  Of Invalid Numbers : 1\n\n\nDo u want to continue?", excel.Answer("Yes"));
+            Assert.Equal("Sample Message : " + text + "\n\nNo.Of Valid Numbers : 4\nNo  Of Invalid Numbers : 1\n\n\nDo u want to continue?", excel.Answer("Yes"));
             string[] results = Results(compose, "Message sent successfully completed.");
-            Assert.Contains("Sent to: 3 numbers Message: " + text, results);
-            Assert.Equal(new[] { "919876543210", "919812345678", "918123456780" }, Recorded(text).Select(l => l.Split(',')[0]));
-            Assert.Equal(before - 3, Balance("demo", "demo123"));
+            Assert.Contains("Sent to: 4 numbers Message: " + text, results);
+            Assert.Equal(new[] { "919876543210", "919812345678", "918123456780", "919123456789" }, Recorded(text).Select(l => l.Split(',')[0]));
+            Assert.Equal(before - 4, Balance("demo", "demo123"));
         }
 
         [Fact]
@@ -101,12 +102,12 @@ namespace ExcelSms.Tests
         {
             excel.SaveAccounts("demo", "demo123", excel.Site);
             string tag = Guid.NewGuid().ToString();
-            Compose compose = Compose("Hi #fieldB# of #fieldC# " + tag, "1", "2");
+            Compose compose = Compose("Hi #fieldB# of #fieldC# " + tag, "5", "6");
             excel.Click(compose, "btn_send");
-            Assert.Equal("Sample Message : Hi Asha of Pune " + tag + "\n\nDo you want to continue? \n\n", excel.Answer("OK"));
+            Assert.Equal("Sample Message : Hi Meena of Goa " + tag + "\n\nDo you want to continue? \n\n", excel.Answer("OK"));
             Results(compose, "Message sent successfully completed.");
-            Assert.Equal("919876543210", Recorded("Hi Asha of Pune " + tag).Single().Split(',')[0]);
-            Assert.Equal("919812345678", Recorded("Hi Ravi of Delhi " + tag).Single().Split(',')[0]);
+            Assert.Equal("918123456780", Recorded("Hi Meena of Goa " + tag).Single().Split(',')[0]);
+            Assert.Equal("919123456789", Recorded("Hi Kiran of Agra " + tag).Single().Split(',')[0]);
         }
 
         [Fact]
@@ -121,6 +122,8 @@ namespace ExcelSms.Tests
                 ((ComboBox)Excel.Find(compose, "cb_hours")).SelectedIndex = 10;
                 ((ComboBox)Excel.Find(compose, "cb_minutes")).SelectedIndex = 30;
             });
+            // the hours 00 to 23 and the minutes 00 to 59, no more
+            Assert.Equal(new object[] { 24, 60 }, excel.Ui(() => new object[] { ((ComboBox)Excel.Find(compose, "cb_hours")).Items.Count, ((ComboBox)Excel.Find(compose, "cb_minutes")).Items.Count }));
             string date = excel.Ui(() => Excel.Find(compose, "dtp_compose").Text);
             excel.Click(compose, "btn_send");
             excel.Answer("OK");
@@ -133,17 +136,17 @@ namespace ExcelSms.Tests
         public void PreviewShowsValidAndInvalidMessagesPlainAndPersonalised()
         {
             excel.SaveAccounts("demo", "demo123", excel.Site);
-            Compose compose = Compose("Hello", "1", "5");
+            Compose compose = Compose("Hello", "1", "6");
             excel.Click(compose, "btnPreview");
             PreviewSMS preview = excel.WaitForm<PreviewSMS>();
-            Assert.Equal(new object[] { "919876543210,919812345678,918123456780,", "Hello" }, excel.Ui(() => Grid(preview, "dgvValidMessages").Rows.Cast<DataRow>().Single().ItemArray));
+            Assert.Equal(new object[] { "919876543210,919812345678,918123456780,919123456789,", "Hello" }, excel.Ui(() => Grid(preview, "dgvValidMessages").Rows.Cast<DataRow>().Single().ItemArray));
             Assert.Equal(new object[] { "12345, ", "Hello" }, excel.Ui(() => Grid(preview, "dgvInvalidMessages").Rows.Cast<DataRow>().Single().ItemArray));
             excel.Close(preview);
 
             excel.Type(compose, "txt_message", "Hi #fieldB#");
             excel.Click(compose, "btnPreview");
             preview = excel.WaitForm<PreviewSMS>();
-            Assert.Equal(new[] { "919876543210 Hi Asha", "919812345678 Hi Ravi", "918123456780 Hi Meena" }, excel.Ui(() => Grid(preview, "dgvValidMessages").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).ToArray()));
+            Assert.Equal(new[] { "919876543210 Hi Asha", "919812345678 Hi Ravi", "918123456780 Hi Meena", "919123456789 Hi Kiran" }, excel.Ui(() => Grid(preview, "dgvValidMessages").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).ToArray()));
             Assert.Equal(new[] { "12345 Hi Wrong" }, excel.Ui(() => Grid(preview, "dgvInvalidMessages").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).ToArray()));
             excel.Close(preview);
             excel.Close(compose);
@@ -164,13 +167,35 @@ namespace ExcelSms.Tests
             Sentltems sent = excel.Open<Sentltems>("Sent Items");
             Func<int> row = () => excel.Ui(() => Grid(sent, "dataGvMessages") == null ? -1 : Grid(sent, "dataGvMessages").Rows.IndexOf(Grid(sent, "dataGvMessages").Rows.Cast<DataRow>().FirstOrDefault(r => r["Message"].ToString() == text)));
             Excel.WaitFor(() => row() >= 0);
-            excel.Ui(() => ((DataGridView)Excel.Find(sent, "dataGvMessages")).DataSource = null);
-            excel.Click(sent, "Search");
-            Excel.WaitFor(() => row() >= 0);
+            // the whole month searched in a day-month culture, which the click takes from this thread
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            excel.Ui(() =>
+            {
+                ((DataGridView)Excel.Find(sent, "dataGvMessages")).DataSource = null;
+                ((DateTimePicker)Excel.Find(sent, "dateTimeFrom")).Value = first;
+                ((DateTimePicker)Excel.Find(sent, "dateTimeTo")).Value = first.AddMonths(1).AddDays(-1);
+            });
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                excel.Click(sent, "Search");
+                Excel.WaitFor(() => row() >= 0);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             Assert.Equal("2", excel.Ui(() => Grid(sent, "dataGvMessages").Rows[row()]["Count"]));
 
             excel.Ui(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Excel.Find(sent, "dataGvMessages"), new object[] { new DataGridViewCellEventArgs(0, row()) }));
             Assert.Equal(new[] { "919876543210 DELIVRD", "919123456789 DELIVRD" }, excel.Ui(() => Grid(sent, "dataGvSentItems").Rows.Cast<DataRow>().Select(r => r["Number"] + " " + r["Status"]).ToArray()));
+            excel.Close(sent);
+
+            excel.SaveAccounts("demo", "wrong", excel.Site);
+            sent = excel.Open<Sentltems>("Sent Items");
+            Excel.WaitFor(() => excel.Ui(() => !Excel.Find(sent, "lblwait").Visible));
+            Assert.False(sent.IsValid());
             excel.Close(sent);
         }
 
@@ -196,7 +221,7 @@ namespace ExcelSms.Tests
         }
 
         [Fact]
-        public void ComposeRefusesWrongPasswordZeroBalanceAndMissingRoute()
+        public void ComposeRefusesWrongPasswordZeroBalanceTooFewCreditsAndMissingRoute()
         {
             excel.SaveAccounts("demo", "wrong", excel.Site);
             Compose compose = Compose("Hello", "1", "5", false);
@@ -209,6 +234,13 @@ namespace ExcelSms.Tests
             excel.Click(compose, "btn_send");
             Assert.Equal("\nPlease check your balance\t\t\t\t\t\n\n\n", excel.Answer("OK"));
             excel.Close(compose);
+
+            // 2 credits for 3 numbers: the gateway refuses the send
+            excel.SaveAccounts("few", "few123", excel.Site);
+            compose = Compose("Hello", "1", "5");
+            excel.Click(compose, "btn_send");
+            excel.Answer("Yes");
+            Results(compose, "Please check Your Account Information and Credit Balance.");
 
             excel.SaveAccounts("demo", "demo123", "127.0.0.1:1");
             compose = Compose("Hello", "1", "5", false);

@@ -62,6 +62,11 @@ namespace ExcelSms.Tests
             Assert.Equal("Please set Correct Information in Account Settings", excel.Answer("OK"));
             excel.Click(excel.Window, "Voice Sent Items");
             Assert.Equal("Please fill Account Settings", excel.Answer("OK"));
+            Compose compose = excel.Open<Compose>("Compose SMS");
+            excel.Type(compose, "txt_message", "Hello");
+            excel.Click(compose, "btn_send");
+            Assert.Equal("Incorrect route. Please check your account settings", excel.Answer("OK"));
+            excel.Close(compose);
             excel.SaveAccounts("demo", "demo123", excel.Site);
         }
     }

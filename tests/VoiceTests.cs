@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -117,9 +118,15 @@ namespace ExcelSms.Tests
         }
 
         [Fact]
-        public void VoiceCallRefusesWrongLoginTooFewCreditsAndAnInvalidNumber()
+        public void VoiceScreensRefuseWrongLoginUnreachableSiteTooFewCreditsAndAnInvalidNumber()
         {
             excel.SaveAccounts("demo", "wrong", excel.Site);
+            excel.Click(excel.Window, "Voice Call");
+            Assert.Equal("Please enter correct information in Account Settings", excel.Answer("OK"));
+            excel.Click(excel.Window, "Voice Sent Items");
+            Assert.Equal("Please enter correct information in Account Settings", excel.Answer("OK"));
+
+            excel.SaveAccounts("demo", "demo123", "127.0.0.1:1");
             excel.Click(excel.Window, "Voice Call");
             Assert.Equal("Please enter correct information in Account Settings", excel.Answer("OK"));
 
@@ -159,8 +166,20 @@ namespace ExcelSms.Tests
                 ((DateTimePicker)Excel.Find(sent, "dtpFrom")).Value = DateTime.Today.AddDays(-1);
                 ((DateTimePicker)Excel.Find(sent, "dtpTo")).Value = DateTime.Today.AddDays(1);
             });
-            excel.Click(sent, "btnSearch");
-            Excel.WaitFor(() => row() >= 0);
+            // searched in a day-month culture, which the click takes from this thread; the call's
+            // time is shown as the gateway gives it
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                excel.Click(sent, "btnSearch");
+                Excel.WaitFor(() => row() >= 0);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(Calls().Single(c => c.Contains("***" + text + "***")).Split(new[] { "***" }, StringSplitOptions.None)[2], excel.Ui(() => ((DataTable)((DataGridView)Excel.Find(sent, "dGvSentItems")).DataSource).Rows[row()]["TimeStamp"]));
 
             excel.Ui(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Excel.Find(sent, "dGvSentItems"), new object[] { new DataGridViewCellEventArgs(0, row()) }));
             Assert.Equal(new[] { "9876543210 Delivered", "9812345678 Delivered" }, excel.Ui(() => ((DataTable)((DataGridView)Excel.Find(sent, "dGvDlr")).DataSource).Rows.Cast<DataRow>().Select(r => r["Number"] + " " + r["Status"]).ToArray()));
