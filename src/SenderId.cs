@@ -228,8 +228,8 @@ namespace ExcelSms_2007Plugin
             HttpWebRequest req = (HttpWebRequest)System.Net.WebRequest.Create(url);
             try
             {
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
+                using HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+                using StreamReader sr = new StreamReader(resp.GetResponseStream());
                 string results = sr.ReadToEnd();
                 sr.Close();
                 return results;

@@ -184,8 +184,8 @@ namespace ExcelSms_2007Plugin
 
             try
             {
-                HttpWebResponse oResponse = (HttpWebResponse)oRequest.GetResponse();
-                System.IO.StreamReader sr = new System.IO.StreamReader(oResponse.GetResponseStream());
+                using HttpWebResponse oResponse = (HttpWebResponse)oRequest.GetResponse();
+                using System.IO.StreamReader sr = new System.IO.StreamReader(oResponse.GetResponseStream());
                 string strReturned = sr.ReadToEnd();
                 sr.Close();
                 return (strReturned);

@@ -520,10 +520,10 @@ namespace ExcelSms_2007Plugin
             try
             {
                 // get the response
-                WebResponse webResponse = webRequest.GetResponse();
+                using WebResponse webResponse = webRequest.GetResponse();
                 if (webResponse == null)
                 { return null; }
-                StreamReader sr = new StreamReader(webResponse.GetResponseStream());
+                using StreamReader sr = new StreamReader(webResponse.GetResponseStream());
                 string sreturn = sr.ReadToEnd().Trim();
                 sr.Close();
                 return sreturn;

@@ -230,8 +230,8 @@ namespace ExcelSms_2007Plugin
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
             try
             {
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                StreamReader sr = new StreamReader(webResponse.GetResponseStream());
+                using HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+                using StreamReader sr = new StreamReader(webResponse.GetResponseStream());
                 string response = sr.ReadToEnd();
                 sr.Close();
                 return response;
