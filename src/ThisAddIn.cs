@@ -10,7 +10,6 @@ using Microsoft.Office.Tools.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Collections;
 using System.Net;
-using xExcel = Microsoft.Office.Interop.Excel;
 using System.Data.OleDb;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -53,9 +52,9 @@ namespace ExcelSms_2007Plugin
             Account_Settings.LoadProxy();
         }
 
-        private void app_SheetBeforeRightClick(object Sh, xExcel.Range Target, ref bool Cancel)
+        private void app_SheetBeforeRightClick(object Sh, Excel.Range Target, ref bool Cancel)
         {
-            xExcel.Worksheet sheet = Application.ActiveSheet as xExcel.Worksheet;
+            Excel.Worksheet sheet = Application.ActiveSheet as Excel.Worksheet;
 
             // Check if the selected sheet is the one we want to act upon
             if (sheet == Sh)
@@ -115,50 +114,38 @@ namespace ExcelSms_2007Plugin
             int iInvalidNo = 0;
           
             Validcount = 0;
-            string MessageText = string.Empty;
 
-            string hash = System.Guid.NewGuid().ToString();
-            string uname = HashString(username);
-            string unm = uname.Substring(0, 5);
             char recip = (char)(recipcols + 65);
 
-            TimeSpan span = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0));
-            double timestamp1 = span.TotalSeconds;
-            timestamp1 = Math.Ceiling(timestamp1);
-
-            
-
-            string SheetValid = timestamp1.ToString();
-            int no1 = countval;
             StringBuilder sb = new StringBuilder();
             StringBuilder strInvalidNumber= new StringBuilder();
             string sNverify = string.Empty;
             DialogResult dr = DialogResult.None;
-            string ss = "";
-            ArrayList nVerify1 = new ArrayList();
-            ArrayList nVerify = new ArrayList();
-            ArrayList am = new ArrayList();
-            ArrayList audit = new ArrayList();
+            string mobile = "";
+            ArrayList arrayMobile = new ArrayList();
+            ArrayList arrayMobileInValid = new ArrayList();
+            ArrayList arrayMessage = new ArrayList();
+            ArrayList parameters = new ArrayList();
             int datap= rangeend-rangestart;
 
             bool isdyn = message.Contains("#field");
             if (isdyn == false)
             {
-                ArrayList recv = getNumbers(rangestart, rangeend, recipcols);
+                ArrayList numbers = getNumbers(rangestart, rangeend, recipcols);
                 iInvalidNo = 0;
-                for (int x = 0; x < recv.Count; x++)
+                for (int x = 0; x < numbers.Count; x++)
                 {
-                    if (recv[x].ToString() != "")
+                    if (numbers[x].ToString() != "")
                     {
-                        if (Regex.Match(@recv[x].ToString(), @"^([7-9]{1})([0123456789]{1})([0-9]{8})$").Success == false)
+                        if (Regex.Match(@numbers[x].ToString(), @"^([7-9]{1})([0123456789]{1})([0-9]{8})$").Success == false)
                         {
-                            strInvalidNumber.Append(recv[x].ToString() + ",");
+                            strInvalidNumber.Append(numbers[x].ToString() + ",");
                             iInvalidNo++;
                         }
                         else
                         {
                             sb.Append("91");
-                            sb.Append(recv[x].ToString() + ",");
+                            sb.Append(numbers[x].ToString() + ",");
                             Validcount++;
                         }
                     }
@@ -169,30 +156,30 @@ namespace ExcelSms_2007Plugin
                 }
 
                 if (strInvalidNumber.ToString().Trim() != "")
-                    nVerify.Add(strInvalidNumber);
+                    arrayMobileInValid.Add(strInvalidNumber);
 
                 if (sb.ToString().Trim() != "")
-                    nVerify1.Add(sb);
+                    arrayMobile.Add(sb);
 
-                am.Add(message);
-                audit.Add(nVerify1);
-                audit.Add(am);
-                audit.Add(nVerify);
-                audit.Add(route);
-                audit.Add(isSchedule);
-                audit.Add(option);
-                audit.Add(sNverify);
-                audit.Add(sitename);
-                audit.Add(username);
-                audit.Add(password);
-                audit.Add(sender);
-                audit.Add(cdmasender);
-                audit.Add(timestamp);
-                audit.Add(_resultCallBack);
-                audit.Add(_setInitialProgress);
-                audit.Add(Validcount);
-                audit.Add(iInvalidNo);
-                audit.Add(false);
+                arrayMessage.Add(message);
+                parameters.Add(arrayMobile);
+                parameters.Add(arrayMessage);
+                parameters.Add(arrayMobileInValid);
+                parameters.Add(route);
+                parameters.Add(isSchedule);
+                parameters.Add(option);
+                parameters.Add(sNverify);
+                parameters.Add(sitename);
+                parameters.Add(username);
+                parameters.Add(password);
+                parameters.Add(sender);
+                parameters.Add(cdmasender);
+                parameters.Add(timestamp);
+                parameters.Add(_resultCallBack);
+                parameters.Add(_setInitialProgress);
+                parameters.Add(Validcount);
+                parameters.Add(iInvalidNo);
+                parameters.Add(false);
             }
             else
             {
@@ -201,53 +188,53 @@ namespace ExcelSms_2007Plugin
                 {
                     mysheet = (Excel.Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
                     myrange = mysheet.get_Range(recip + i.ToString(), recip + i.ToString());
-                    ss = myrange.Text.ToString();
+                    mobile = myrange.Text.ToString();
                     string msg = message;
-                    if (ss != "")
+                    if (mobile != "")
                     {
-                        if (Regex.Match(@ss, @"^([7-9]{1})([0123456789]{1})([0-9]{8})$").Success == false)
+                        if (Regex.Match(@mobile, @"^([7-9]{1})([0123456789]{1})([0-9]{8})$").Success == false)
                         {
-                            nVerify.Add(ss);
-                            strInvalidNumber.Append(ss + ",");
+                            arrayMobileInValid.Add(mobile);
+                            strInvalidNumber.Append(mobile + ",");
                         }
                         else
                         {
-                            int kk1 = 65;
-                            while (kk1 < 91)
+                            int column = 65;
+                            while (column < 91)
                             {
-                                msg = msg.Replace("#field" + (char)kk1 + "#", mysheet.get_Range("" + (char)kk1 + i, "" + (char)kk1 + i).Text.ToString());
-                                kk1++;
+                                msg = msg.Replace("#field" + (char)column + "#", mysheet.get_Range("" + (char)column + i, "" + (char)column + i).Text.ToString());
+                                column++;
                             }
-                            am.Add(msg);
-                            ss = "91" + ss;
+                            arrayMessage.Add(msg);
+                            mobile = "91" + mobile;
                             sb.Append("91");
-                            sb.Append(ss + ",");
-                            nVerify1.Add(ss);
+                            sb.Append(mobile + ",");
+                            arrayMobile.Add(mobile);
                         }
 
                     }
 
                 }
 
-                Validcount = nVerify1.Count;
-                audit.Add(nVerify1);
-                audit.Add(am);
-                audit.Add(nVerify);
-                audit.Add(route);
-                audit.Add(isSchedule);
-                audit.Add(option);
-                audit.Add(sNverify);
-                audit.Add(sitename);
-                audit.Add(username);
-                audit.Add(password);
-                audit.Add(sender);
-                audit.Add(cdmasender);
-                audit.Add(timestamp);
-                audit.Add(_resultCallBack);
-                audit.Add(_setInitialProgress);
-                audit.Add(nVerify1.Count);
-                audit.Add(nVerify.Count);
-                audit.Add(true);
+                Validcount = arrayMobile.Count;
+                parameters.Add(arrayMobile);
+                parameters.Add(arrayMessage);
+                parameters.Add(arrayMobileInValid);
+                parameters.Add(route);
+                parameters.Add(isSchedule);
+                parameters.Add(option);
+                parameters.Add(sNverify);
+                parameters.Add(sitename);
+                parameters.Add(username);
+                parameters.Add(password);
+                parameters.Add(sender);
+                parameters.Add(cdmasender);
+                parameters.Add(timestamp);
+                parameters.Add(_resultCallBack);
+                parameters.Add(_setInitialProgress);
+                parameters.Add(arrayMobile.Count);
+                parameters.Add(arrayMobileInValid.Count);
+                parameters.Add(true);
 
             }
 
@@ -258,16 +245,16 @@ namespace ExcelSms_2007Plugin
                     return;
                 }
             }
-            if ((int)audit[15] > 0 && (int)audit[16] == 0)
+            if ((int)parameters[15] > 0 && (int)parameters[16] == 0)
             {
-                dr = MessageBox.Show("Sample Message : " + am[0].ToString() + "\n\nDo you want to continue? \n\n", "Warning ", MessageBoxButtons.OKCancel);
+                dr = MessageBox.Show("Sample Message : " + arrayMessage[0].ToString() + "\n\nDo you want to continue? \n\n", "Warning ", MessageBoxButtons.OKCancel);
                 if (dr == DialogResult.OK)
                 {
 
-                    _setInitialProgress.Invoke(nVerify1.Count);
+                    _setInitialProgress.Invoke(arrayMobile.Count);
                     ParameterizedThreadStart method = new ParameterizedThreadStart(SendMessageByAPI);
                     Thread objThread = new Thread(method);
-                    objThread.Start(audit);
+                    objThread.Start(parameters);
                 }
                 else
                 {
@@ -275,19 +262,19 @@ namespace ExcelSms_2007Plugin
                     return;
                 }
             }
-            if ((int)audit[16] > 0)
+            if ((int)parameters[16] > 0)
             {
-                if ((int)audit[15] > 0)
-                    dr = MessageBox.Show("Sample Message : " + am[0].ToString() + "\n\nNo.Of Valid Numbers : " + (int)audit[15] + "\nNo  Of Invalid Numbers : " + (int)audit[16] + "\n\n\nDo u want to continue?", "Warning ", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                if ((int)parameters[15] > 0)
+                    dr = MessageBox.Show("Sample Message : " + arrayMessage[0].ToString() + "\n\nNo.Of Valid Numbers : " + (int)parameters[15] + "\nNo  Of Invalid Numbers : " + (int)parameters[16] + "\n\n\nDo u want to continue?", "Warning ", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 else
                     dr = MessageBox.Show("There are no valid numbers to send", "Warning ", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 if (dr == DialogResult.Yes)
                 {
-                    _setInitialProgress.Invoke(nVerify1.Count);
+                    _setInitialProgress.Invoke(arrayMobile.Count);
                     ParameterizedThreadStart method = new ParameterizedThreadStart(SendMessageByAPI);
                     Thread objThread = new Thread(method);
-                    objThread.Start(audit);
+                    objThread.Start(parameters);
                 }
                 else
                 {
@@ -311,11 +298,10 @@ namespace ExcelSms_2007Plugin
 
             string priority = (string)pam[3];
             int isSchedule = (int)pam[4];
-            string username = (string)pam[5];
-            string password = (string)pam[6];
+            string option = (string)pam[5];
             string sitename = (string)pam[7];
-            string usernamehashkey = (string)pam[8];
-            string userpassword = (string)pam[9];
+            string username = (string)pam[8];
+            string password = (string)pam[9];
             string sendername = (string)pam[10];
 
             string sendercdma = (string)pam[11];
@@ -333,17 +319,17 @@ namespace ExcelSms_2007Plugin
                     string message = arrayMessage[i].ToString();
                     string url = "http://" + sitename + "/pushexcel.php";
 
-                    StringBuilder strAPI = new StringBuilder("username=" + HttpUtility.UrlEncode(usernamehashkey) + "&password=" + HttpUtility.UrlEncode(userpassword) + "&sender=" + sendername + "&cdmasender=" + sendercdma + "&to=" + to + "&message=" + HttpUtility.UrlEncode(message));
+                    StringBuilder strAPI = new StringBuilder("username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&sender=" + sendername + "&cdmasender=" + sendercdma + "&to=" + to + "&message=" + HttpUtility.UrlEncode(message));
 
                     strAPI = strAPI.Append("&priority=" + priority);
                     if (isSchedule == 0)
                     {
-                        if (username == "0")
+                        if (option == "0")
                         {
                         }
-                        else if (username == "1")
+                        else if (option == "1")
                             strAPI = strAPI.Append("&unicode=1");
-                        else if (username == "2")
+                        else if (option == "2")
                             strAPI = strAPI.Append("&flash=1");
                     }
                     else
@@ -608,11 +594,11 @@ namespace ExcelSms_2007Plugin
                     {
                         DataRow drin = dtInValid.NewRow();
                         drin[0] = s;
-                        int kk1 = 65;
-                            while (kk1 < 91)
+                        int column = 65;
+                            while (column < 91)
                             {
-                                msg = msg.Replace("#field" + (char)kk1 + "#", mysheet.get_Range("" + (char)kk1 + i, "" + (char)kk1 + i).Text.ToString());
-                                kk1++;
+                                msg = msg.Replace("#field" + (char)column + "#", mysheet.get_Range("" + (char)column + i, "" + (char)column + i).Text.ToString());
+                                column++;
                             }
                         drin[1] = msg;
                         dtInValid.Rows.Add(drin);
@@ -620,11 +606,11 @@ namespace ExcelSms_2007Plugin
                     else
                     {
                         DataRow dr = dtValid.NewRow();
-                        int kk1 = 65;
-                        while (kk1 < 91)
+                        int column = 65;
+                        while (column < 91)
                         {
-                            msg = msg.Replace("#field" + (char)kk1 + "#", mysheet.get_Range("" + (char)kk1 + i, "" + (char)kk1 + i).Text.ToString());
-                            kk1++;
+                            msg = msg.Replace("#field" + (char)column + "#", mysheet.get_Range("" + (char)column + i, "" + (char)column + i).Text.ToString());
+                            column++;
                         }
                         dr[1] = msg;
 
