@@ -710,11 +710,9 @@ namespace ExcelSms_2007Plugin
             if (regKeyAppRoot3.ValueCount != 0)
             {
                 string isLoggedIn;
-                string message;
                 try
                 {
                     isLoggedIn = apicall("http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
-                    message = "Your balance is";
                     if (isLoggedIn.StartsWith("Your balance is"))
                         isvaliduser = 1;
                 }
@@ -743,9 +741,9 @@ namespace ExcelSms_2007Plugin
                     regKeyAppRoot3 = regKeyAppRoot3.OpenSubKey("Software", true);
                     regKeyAppRoot3.CreateSubKey("SendSMSPlugIn");
                     regKeyAppRoot3 = regKeyAppRoot3.OpenSubKey("SendSMSPlugIn", true);
-                    myusername = ((regKeyAppRoot3.GetValue("Username", "").ToString()));
-                    mypassword = EncryptDecrypt(((regKeyAppRoot3.GetValue("Password", "").ToString())));
-                    mysite = ((regKeyAppRoot3.GetValue("SiteName", "").ToString()));
+                    myusername = regKeyAppRoot3.GetValue("Username", "").ToString();
+                    mypassword = EncryptDecrypt(regKeyAppRoot3.GetValue("Password", "").ToString());
+                    mysite = regKeyAppRoot3.GetValue("SiteName", "").ToString();
                     threadvalid = new Thread(IsValid);
                     threadvalid.Start(); 
             }
@@ -1040,14 +1038,12 @@ namespace ExcelSms_2007Plugin
                             schdate = dtp_compose.Text;
                             schhour = Convert.ToString(cb_hours.SelectedItem);
                             schmins = Convert.ToString(cb_minutes.SelectedItem);
-                            string[] split = schdate.Split('-');
                             mydate = schdate + "-" + schhour + "-" + schmins;
                         }
                         else
                             isSchedule = 0;
 
-                        string routeurl = string.Empty;
-                        routeurl = priority; ;
+                        string routeurl = priority;
                         if (routeurl == "0")
                         {
                             MessageBox.Show("Select route");

@@ -37,7 +37,7 @@ namespace ExcelSms_2007Plugin
 
             string strMessage = Compose.strMessage;
 
-            string strMobileField = Compose.recipcols.ToString();
+            string strMobileField = Compose.recipcols;
 
             int iCountValidRecords = 0, iCountInvalidRecords = 0;
             StringBuilder strInvalidMobileNos = new StringBuilder();

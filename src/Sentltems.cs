@@ -79,7 +79,6 @@ namespace ExcelSms_2007Plugin
                 {
                     String returnedMessage = apicall("http://" + mysite + "/balancecheck.php?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
 
-                    string compareWith = "Your balance is";
                     if (returnedMessage.StartsWith("Your balance is"))
                     {
                         return true;
@@ -115,7 +114,6 @@ namespace ExcelSms_2007Plugin
             {
 
                 Application.DoEvents();
-                ArrayList allMessages = new ArrayList();
                 DataTable myDataTable = new DataTable();
                 DataColumn myDataColumn = new DataColumn("Message", Type.GetType("System.String"));
                 myDataTable.Columns.Add(myDataColumn);
@@ -188,7 +186,7 @@ namespace ExcelSms_2007Plugin
                 using System.IO.StreamReader sr = new System.IO.StreamReader(oResponse.GetResponseStream());
                 string strReturned = sr.ReadToEnd();
                 sr.Close();
-                return (strReturned);
+                return strReturned;
             }
             catch
             {
@@ -244,7 +242,6 @@ namespace ExcelSms_2007Plugin
                 MessageBox.Show("Select a date in current month and year");
                 return;
             }
-            ArrayList allMessages = new ArrayList();
             DataTable myDataTable = new DataTable();
             DataColumn myDataColumn = new DataColumn("Message", Type.GetType("System.String"));
             myDataTable.Columns.Add(myDataColumn);
@@ -289,10 +286,10 @@ namespace ExcelSms_2007Plugin
         {
             if (dataGvSentItems.Rows.Count != 0)
             {
-                dataGvSentItems.Width = Convert.ToInt32(this.Width - 150);
-                dataGvSentItems.Height = Convert.ToInt32(this.Height - 400);
+                dataGvSentItems.Width = this.Width - 150;
+                dataGvSentItems.Height = this.Height - 400;
             }
-            dataGvMessages.Width = Convert.ToInt32(this.Width - 150);
+            dataGvMessages.Width = this.Width - 150;
             dataGvMessages.Height = 150;
         }
 

@@ -137,10 +137,10 @@ namespace ExcelSms_2007Plugin
         {
             if (dGvDlr.Rows.Count != 0)
             {
-                dGvDlr.Width = Convert.ToInt32(this.Width - 150);
-                dGvDlr.Height = Convert.ToInt32(this.Height - 400);
+                dGvDlr.Width = this.Width - 150;
+                dGvDlr.Height = this.Height - 400;
             }
-            dGvSentItems.Width = Convert.ToInt32(this.Width - 150);
+            dGvSentItems.Width = this.Width - 150;
             dGvSentItems.Height = 150;
         }
         //invokes the API call for the report
@@ -307,9 +307,6 @@ namespace ExcelSms_2007Plugin
                 dGvDlr.Height = 0;
                 dGvSentItems.Width = 500;
                 dGvSentItems.Height = 150;
-                DateTime CurrDate = System.DateTime.UtcNow.AddHours(5.5);
-                System.Globalization.DateTimeFormatInfo d = new System.Globalization.DateTimeFormatInfo();
-                d.ShortDatePattern = "dd/MM/yyyy";
                 from = dtpFrom.Text;
                 to = dtpTo.Text;
                 DataTable dt = new DataTable();
