@@ -27,8 +27,6 @@ namespace ExcelSms_2007Plugin
 
             if (type == 0)
             { 
-                calculatedDuration = 0;
-                
                     calculatedDuration = duration / 30;
                     if (duration % 30 != 0)
                         calculatedDuration++;
@@ -42,8 +40,6 @@ namespace ExcelSms_2007Plugin
             {
                if (type == 1)
                 {
-                    calculatedDuration = 0;
-                    
                         calculatedDuration = duration/500;
                         if (duration % 500 != 0)
                             calculatedDuration++;
@@ -59,9 +55,9 @@ namespace ExcelSms_2007Plugin
 
         public long UserCredits(string username, string password, string site)
         {
-            string userid = apicall("http://" + site + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=balance");
-            if ((userid != "Error") && (userid != "error"))
-                return Convert.ToInt64(userid);
+            string credits = apicall("http://" + site + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=balance");
+            if ((credits != "Error") && (credits != "error"))
+                return Convert.ToInt64(credits);
             else return 0;
 
         }
@@ -203,10 +199,10 @@ namespace ExcelSms_2007Plugin
 
                 try
                 {
-                    string uu = "http://" + sitename + "/excelapi.aspx?";
+                    string url = "http://" + sitename + "/excelapi.aspx?";
                     string strPost = "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=calltext&fileid=" + HttpUtility.UrlEncode(text) + "&number=" + sb.ToString();
 
-                    string result = ApiPost(uu, strPost);
+                    string result = ApiPost(url, strPost);
                     if (result == "true")
                         return 1;
                     if (result == "NoCredits")
@@ -315,11 +311,11 @@ namespace ExcelSms_2007Plugin
                 sb = sb.Remove(sb.Length - 1, 1);
                 try
                 {
-                    string uu = "http://" + sitename + "/excelapi.aspx?";
+                    string url = "http://" + sitename + "/excelapi.aspx?";
 
                     string strPost = "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicecallbulk&voiceid=" + fileid + "&number=" + sb.ToString();
 
-                    string result = ApiPost(uu, strPost);
+                    string result = ApiPost(url, strPost);
                     if ((result == "true") || (result == "True"))
                         return 1;
                     else if ((result == "Error")||(result=="error"))
@@ -343,8 +339,8 @@ namespace ExcelSms_2007Plugin
 
                 try
                 {
-                    string vv = apicall("http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
-                    if (Convert.ToInt32(vv) > -1)
+                    string balance = apicall("http://" + mysite + "/excelapi.aspx?requesttype=balance&username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword));
+                    if (Convert.ToInt32(balance) > -1)
                         return true;
                     else return false;
                 }
@@ -360,11 +356,11 @@ namespace ExcelSms_2007Plugin
 
             string data = apicall("http://" + sitename + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password) + "&requesttype=voicefiles");
 
-            string[] s1 = data.Split('\n');
-            for (int i = 0; i < s1.Length - 1; i++)
+            string[] lines = data.Split('\n');
+            for (int i = 0; i < lines.Length - 1; i++)
             {
-                string[] cc = s1[i].Split(',');
-                ar.Add(cc);
+                string[] fields = lines[i].Split(',');
+                ar.Add(fields);
             }
 
             return ar;            
