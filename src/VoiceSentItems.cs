@@ -160,21 +160,21 @@ namespace ExcelSms_2007Plugin
 
             #endregion
             string[] st = { "***" };
-            ArrayList upload = new ArrayList();
+            ArrayList rows = new ArrayList();
             string url;
             url = "http://" + mysite + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=getDlr&id=" + id;
             string response = apicall(url);
             if (response != "error" && response != "")
             {
 
-                string[] user = response.Split('\n');
-                for (int i = 0; i < user.Length - 1; i++)
+                string[] lines = response.Split('\n');
+                for (int i = 0; i < lines.Length - 1; i++)
                 {
-                    string[] item = user[i].Split(st, StringSplitOptions.None);
-                    upload.Add(item);
+                    string[] item = lines[i].Split(st, StringSplitOptions.None);
+                    rows.Add(item);
                 }
             }
-            return upload;
+            return rows;
         }
         //On cell click detailed infomration is shown.
         private void dGvSentItems_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -257,7 +257,7 @@ namespace ExcelSms_2007Plugin
             //               Id          ***  :The unique delivery id which is used in report API to identfy the message.
             //               Status      ***  :Status of the message that is sent.
             #endregion
-            ArrayList upload = new ArrayList();
+            ArrayList rows = new ArrayList();
             string url;
 
             url = "http://" + mysite + "/excelapi.aspx?username=" + HttpUtility.UrlEncode(myusername) + "&password=" + HttpUtility.UrlEncode(mypassword) + "&requesttype=SentItems&fromdate=" + from + "&todate=" + to;
@@ -265,14 +265,14 @@ namespace ExcelSms_2007Plugin
             if (response != "error" && response != "")
             {
                 string[] st = { "***" };
-                string[] user = response.Split('\n');
-                for (int i = 0; i < user.Length - 1; i++)
+                string[] lines = response.Split('\n');
+                for (int i = 0; i < lines.Length - 1; i++)
                 {
-                    string[] item = user[i].Split(st, StringSplitOptions.None);
-                    upload.Add(item);
+                    string[] item = lines[i].Split(st, StringSplitOptions.None);
+                    rows.Add(item);
                 }
             }
-            return upload;
+            return rows;
         }
         //Check the request to API is valid or not.
         public bool isvalid()
