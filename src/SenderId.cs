@@ -290,7 +290,7 @@ namespace ExcelSms_2007Plugin
                             {
                                 if (gsmIdsList[i] != "")
                                 {
-                                    writer.WriteStartElement("GsmId"); ;
+                                    writer.WriteStartElement("GsmId");
                                     writer.WriteString(gsmIdsList[i]);
                                     writer.WriteEndElement();
                                 }
@@ -309,7 +309,7 @@ namespace ExcelSms_2007Plugin
                             {
                                 if (cdmaIdList[i] != "")
                                 {
-                                    writer.WriteStartElement("CDMAId"); ;
+                                    writer.WriteStartElement("CDMAId");
                                     writer.WriteString(cdmaIdList[i]);
                                     writer.WriteEndElement();
                                 }
