@@ -81,23 +81,6 @@ namespace ExcelSms_2007Plugin
         {
         }
 
-        #region getproperties
-        private string HashString(string Value)
-        {
-  
-            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-            byte[] data = System.Text.Encoding.ASCII.GetBytes(Value);
-            data = md5.ComputeHash(data);
-            string result = "";
-            for (int i = 0; i < data.Length; i++)
-                result += data[i].ToString("x2").ToLower(); // hexadecimal
-
-
-            return result;
-        }
-       
-        #endregion
-
 
         #region connect database
         public void connectDB()
